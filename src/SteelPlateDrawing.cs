@@ -156,18 +156,18 @@ namespace ClassLibrary1 {
                 }
             } else{
                 for (int i = 1; i <= nnnnn1; i++) {
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 400 + i);
+                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 400 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 920 + i);
                     // The inner nut moves outward by t2 here because the side-view web plates lie
                     // between the flange and the nut.
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 940 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 450 + i);
+                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 450 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 960 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 980 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 500 + i);
+                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 500 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1000 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1020 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 550 + i);
+                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 550 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1040 + i);
                     b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1060 + i);
                 }

@@ -30,6 +30,13 @@ namespace ClassLibrary1 {
             return Entities(dxf).Where(e => e["0"] == "TEXT").Select(e => e["1"]).ToList();
         }
 
+        /// <summary>
+        /// The y of a rectangle's edge, by the handle regtan gives that LINE.
+        /// </summary>
+        private static double LineY(string dxf, int handle) {
+            return System.Convert.ToDouble(Entities(dxf).Single(e => e["0"] == "LINE" && e["5"] == System.Convert.ToString(handle))["20"]);
+        }
+
         [Fact]
         public void DrawConnection_GivesOneEntitiesSectionWithLabelsAndBothHoleGrids() {
             string dxf = Draw(1.0, 8, 0);
@@ -68,6 +75,19 @@ namespace ClassLibrary1 {
             List<string> profile = Texts(Draw(1.0, 8, 0));
             Assert.Contains("H400*200*8*15", profile);
             Assert.DoesNotContain("Grid Plate", profile);
+        }
+
+        [Fact]
+        public void SideView_BoltBodiesPassTheirInnerNutsByOneWithWebSidePlates() {
+            string dxf = Draw(1.5, 8, 0);
+            // A body's far end is the lower edge (handle 4*mmm-2) of the top bolts 401, 402, 451,
+            // 452 and the upper edge (handle 4*mmm-3) of the bottom bolts 501, 502, 551, 552.
+            foreach (int mmm in new int[] { 401, 402, 451, 452 }) {
+                Assert.Equal(-54, LineY(dxf, 4 * mmm - 2), 9);
+            }
+            foreach (int mmm in new int[] { 501, 502, 551, 552 }) {
+                Assert.Equal(-82, LineY(dxf, 4 * mmm - 3), 9);
+            }
         }
     }
 }
