@@ -57,13 +57,14 @@ namespace ClassLibrary1 {
         [Fact]
         public void WebSidePlates_AreDrawnAndLabelledOnlyWhenB2IsPositive() {
             // regtan numbers 6 to 9 are the four web-side plates: LINE handles 21 to 36.
+            System.Func<Dictionary<string, string>, bool> plateLine = e => e["0"] == "LINE" && System.Convert.ToInt32(e["5"]) >= 21 && System.Convert.ToInt32(e["5"]) <= 36;
             string with = Draw(1.0, 8, 0);
             Assert.Contains("8PL 250*80*10", Texts(with));
-            Assert.Equal(16, Entities(with).Count(e => e["0"] == "LINE" && System.Convert.ToInt32(e["5"]) >= 21 && System.Convert.ToInt32(e["5"]) <= 36));
+            Assert.Equal(16, Entities(with).Count(plateLine));
 
             string without = Draw(1.0, 0, 0);
             Assert.DoesNotContain(Texts(without), t => t.StartsWith("8PL"));
-            Assert.DoesNotContain(Entities(without), e => e["0"] == "LINE" && System.Convert.ToInt32(e["5"]) >= 21 && System.Convert.ToInt32(e["5"]) <= 36);
+            Assert.DoesNotContain(Entities(without), e => plateLine(e));
         }
 
         [Fact]
