@@ -10,6 +10,10 @@ namespace ClassLibrary1 {
             // The header and the closing "ENDSEC\n0\nEOF" must bracket every entity. Each helper
             // ends with "0\n", which starts the next entity, so their outputs can simply be
             // concatenated.
+            // DXF needs a point as the decimal separator, so the numbers are written under the
+            // invariant culture, and the caller's culture is put back before returning.
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             string b = "0\nSECTION\n2\nENTITIES\n0\n";
             // Flange plates sit just outside the beam depth d: their centre is at d/2 + t1/2, so
             // the inner face touches y = ±d/2.
@@ -234,6 +238,7 @@ namespace ClassLibrary1 {
                 }
             }
             b = b + "ENDSEC\n0\nEOF";
+            System.Globalization.CultureInfo.CurrentCulture = culture;
             return (b);
         }
         /// <summary>
@@ -261,7 +266,7 @@ namespace ClassLibrary1 {
         /// </summary>
         private string regtan(string a, string b, string x, string y, int mmm) {
             string R;
-            // The strings are parsed back with the same current-culture conversion that produced
+            // The strings are parsed back with the same invariant-culture conversion that produced
             // them, so the decimal separator matches.
             double aaa = System.Convert.ToDouble(a);
             double bbb = System.Convert.ToDouble(b);

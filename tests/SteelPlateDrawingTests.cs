@@ -55,6 +55,20 @@ namespace ClassLibrary1 {
         }
 
         [Fact]
+        public void DrawConnection_WritesDecimalPointsUnderACommaCultureAndKeepsThatCulture() {
+            System.Globalization.CultureInfo comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            System.Globalization.CultureInfo before = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = comma;
+            try {
+                Assert.DoesNotContain(",", Draw(1.0, 8, 0));
+                Assert.Same(comma, System.Globalization.CultureInfo.CurrentCulture);
+            } finally {
+                System.Globalization.CultureInfo.CurrentCulture = before;
+            }
+        }
+
+        [Fact]
         public void WebSidePlates_AreDrawnAndLabelledOnlyWhenB2IsPositive() {
             // regtan numbers 6 to 9 are the four web-side plates: LINE handles 21 to 36.
             System.Func<Dictionary<string, string>, bool> plateLine = e => e["0"] == "LINE" && System.Convert.ToInt32(e["5"]) >= 21 && System.Convert.ToInt32(e["5"]) <= 36;
