@@ -17,13 +17,13 @@ namespace ClassLibrary1 {
             string b = "0\nSECTION\n2\nENTITIES\n0\n";
             // Flange plates sit just outside the beam depth d: their centre is at d/2 + t1/2, so
             // the inner face touches y = ±d/2.
-            b = b + regtan(System.Convert.ToString(t1), System.Convert.ToString(b1), System.Convert.ToString(0), System.Convert.ToString(d * 0.5 + t1 * 0.5), 1);
-            b = b + regtan(System.Convert.ToString(t1), System.Convert.ToString(b1), System.Convert.ToString(0), System.Convert.ToString(-d * 0.5 - t1 * 0.5), 2);
+            b = b + rectangle(System.Convert.ToString(t1), System.Convert.ToString(b1), System.Convert.ToString(0), System.Convert.ToString(d * 0.5 + t1 * 0.5), 1);
+            b = b + rectangle(System.Convert.ToString(t1), System.Convert.ToString(b1), System.Convert.ToString(0), System.Convert.ToString(-d * 0.5 - t1 * 0.5), 2);
             // The web is drawn as an h-tall, tw-wide rectangle at the origin, and the flanges are
             // centred on h/2 + tf/2 above and below it.
-            b = b + regtan(System.Convert.ToString(h), System.Convert.ToString(tw), System.Convert.ToString(0), System.Convert.ToString(0), 3);
-            b = b + regtan(System.Convert.ToString(tf), System.Convert.ToString(bf), System.Convert.ToString(0), System.Convert.ToString(h * 0.5 + tf * 0.5), 4);
-            b = b + regtan(System.Convert.ToString(tf), System.Convert.ToString(bf), System.Convert.ToString(0), System.Convert.ToString(-h * 0.5 - tf * 0.5), 5);
+            b = b + rectangle(System.Convert.ToString(h), System.Convert.ToString(tw), System.Convert.ToString(0), System.Convert.ToString(0), 3);
+            b = b + rectangle(System.Convert.ToString(tf), System.Convert.ToString(bf), System.Convert.ToString(0), System.Convert.ToString(h * 0.5 + tf * 0.5), 4);
+            b = b + rectangle(System.Convert.ToString(tf), System.Convert.ToString(bf), System.Convert.ToString(0), System.Convert.ToString(-h * 0.5 - tf * 0.5), 5);
             // Dimension lines are offset 4 units right of the flange edge so they clear the
             // section outline.
             b = b + dim(System.Convert.ToString(bf * 0.5 + 4), System.Convert.ToString(d * 0.5), System.Convert.ToString(bf * 0.5 + 4), System.Convert.ToString(h * 0.5), 200, 90);
@@ -33,7 +33,7 @@ namespace ClassLibrary1 {
             // A small leader dot has radius 0.1*D1, and its line runs out to lpw/2 - 1.5 + 1.5*d.
             // The labels start at 0.6*d from the same base, so the text sits on the leader.
             b = b + cir(System.Convert.ToString((b1 * 0.5 - 0.5)), System.Convert.ToString(d * 0.5 + t1 * 0.5), System.Convert.ToString(0.1 * D1), 930);
-            b = b + linee(System.Convert.ToString((b1 * 0.5 - 0.5)), System.Convert.ToString(d * 0.5 + t1 * 0.5), System.Convert.ToString(lpw * 0.5 - 1.5 + 1.5 * d), System.Convert.ToString(d * 0.5 + t1 * 0.5), 931);
+            b = b + line(System.Convert.ToString((b1 * 0.5 - 0.5)), System.Convert.ToString(d * 0.5 + t1 * 0.5), System.Convert.ToString(lpw * 0.5 - 1.5 + 1.5 * d), System.Convert.ToString(d * 0.5 + t1 * 0.5), 931);
             string te1 = "2PL ";
             // Sizes are printed as L*b*t scaled by 10. For example L1=30, b1=20, t1=1.2 gives "2PL
             // 300*200*12".
@@ -51,12 +51,12 @@ namespace ClassLibrary1 {
             if (b2 > 0) {
                 // The four plates are inset 2*D1 from each flange edge and placed inside the
                 // flanges, at ±(h/2 - t2/2).
-                b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString(-(bf) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - t2 * 0.5), 6);
-                b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString((bf) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - t2 * 0.5), 7);
-                b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString(-(bf) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + t2 * 0.5), 8);
-                b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString((bf) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + t2 * 0.5), 9);
+                b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString(-(bf) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - t2 * 0.5), 6);
+                b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString((bf) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - t2 * 0.5), 7);
+                b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString(-(bf) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + t2 * 0.5), 8);
+                b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString((bf) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + t2 * 0.5), 9);
                 b = b + cir(System.Convert.ToString((-b2 * 0.5)), System.Convert.ToString(h * 0.5 - t2 * 0.5), System.Convert.ToString((0.1 * D1)), 940);
-                b = b + linee(System.Convert.ToString((-b2 * 0.5)), System.Convert.ToString(h * 0.5 - t2 * 0.5), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(h * 0.5 - t2 * 0.5), 941);
+                b = b + line(System.Convert.ToString((-b2 * 0.5)), System.Convert.ToString(h * 0.5 - t2 * 0.5), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(h * 0.5 - t2 * 0.5), 941);
                 te1 = "8PL ";
                 te1 = te1 + System.Convert.ToString(L2 * 10);
                 te1 = te1 + "*";
@@ -71,12 +71,12 @@ namespace ClassLibrary1 {
             // 1, otherwise the caller's prof text.
             if (pro == 1) {
                 b = b + cir(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString((0.1 * D1)), 960);
-                b = b + linee(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
+                b = b + line(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
                 te1 = "Grid Plate";
                 b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), te1, 962, d / 17);
             } else {
                 b = b + cir(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString((0.1 * D1)), 960);
-                b = b + linee(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
+                b = b + line(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
                 te1 = prof;
                 b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), te1, 962, d / 17);
             }
@@ -84,59 +84,59 @@ namespace ClassLibrary1 {
                 // The stiffener height 2*D1 + t1 + tf + 1 spans the flange plate, the flange and
                 // two bolt-head allowances. For example D1=2, t1=1, tf=1.5 gives 8.5. Its centre
                 // is set so the top edge lands at d/2 + t1 + D1.
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 10);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((System.Math.Min(bf, b1) * 0.5 - 2 * D1)), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 11);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 12);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 13);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 10);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((System.Math.Min(bf, b1) * 0.5 - 2 * D1)), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 11);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 12);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 13);
 
                 // These D1-by-2*D1 rectangles are the bolt heads and nuts, one above the flange
                 // plate and one below the flange on each side, top and bottom.
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 890);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1), 891);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 892);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1), 893);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 894);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1), 895);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 896);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1), 897);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 890);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1), 891);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 892);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1), 893);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 894);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1), 895);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 896);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1), 897);
             }
             else{
                 // With web-side plates present, t2 is added to the stiffener height, and the inner
                 // nuts move inward by t2 to sit on those plates.
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 10);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((System.Math.Min(bf, b1) * 0.5 - 2 * D1)), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 11);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 12);
-                b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 13);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 10);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((System.Math.Min(bf, b1) * 0.5 - 2 * D1)), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 11);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 12);
+                b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 13);
 
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 890);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1 - t2), 891);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 892);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1 - t2), 893);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 894);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1 + t2), 895);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 896);
-                b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1 + t2), 897);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 890);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1 - t2), 891);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + 0.5 * D1), 892);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(h * 0.5 - 0.5 * D1 - t2), 893);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 894);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(System.Math.Min(bf, b1) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1 + t2), 895);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-d * 0.5 - t1 - 0.5 * D1), 896);
+                b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(-h * 0.5 + 0.5 * D1 + t2), 897);
             }
             // The side view extends beyond L1 by 10% at each end, from -0.6*L1 to 0.6*L1.
-            b = b + linee(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d * 1.2), 300);
+            b = b + line(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d * 1.2), 300);
             // The flange lines stop at x = ±1, leaving a 2-unit gap between the two beam ends that
             // meet at x = 0.
-            b = b + linee(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2 - tf), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - tf)), 301);
-            b = b + linee(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((L1 * 0.5 + L1 * 0.1)), System.Convert.ToString((-d * 1.2 - tf)), 302);
-            b = b + linee(System.Convert.ToString((-L1 * 0.5 - L1 * 0.1)), System.Convert.ToString((-d * 1.2 - d + tf)), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - d + tf)), 303);
-            b = b + linee(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - d + tf)), System.Convert.ToString((L1 * 0.5 + L1 * 0.1)), System.Convert.ToString((-d * 1.2 - d + tf)), 304);
-            b = b + linee(System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - d + tf)), 305);
-            b = b + linee(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - d + tf)), 306);
-            b = b + linee(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2 - d), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d * 1.2 - d), 307);
-            b = b + regtan(System.Convert.ToString(t1), System.Convert.ToString(L1), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 + t1 * 0.5), 14);
-            b = b + regtan(System.Convert.ToString(t1), System.Convert.ToString(L1), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 - d - t1 * 0.5), 15);
+            b = b + line(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2 - tf), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - tf)), 301);
+            b = b + line(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((L1 * 0.5 + L1 * 0.1)), System.Convert.ToString((-d * 1.2 - tf)), 302);
+            b = b + line(System.Convert.ToString((-L1 * 0.5 - L1 * 0.1)), System.Convert.ToString((-d * 1.2 - d + tf)), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - d + tf)), 303);
+            b = b + line(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - d + tf)), System.Convert.ToString((L1 * 0.5 + L1 * 0.1)), System.Convert.ToString((-d * 1.2 - d + tf)), 304);
+            b = b + line(System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((-1)), System.Convert.ToString((-d * 1.2 - d + tf)), 305);
+            b = b + line(System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - tf)), System.Convert.ToString((1)), System.Convert.ToString((-d * 1.2 - d + tf)), 306);
+            b = b + line(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d * 1.2 - d), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d * 1.2 - d), 307);
+            b = b + rectangle(System.Convert.ToString(t1), System.Convert.ToString(L1), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 + t1 * 0.5), 14);
+            b = b + rectangle(System.Convert.ToString(t1), System.Convert.ToString(L1), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 - d - t1 * 0.5), 15);
 
             // The L2 plates start at x = ±1, the beam ends, and run outward, sitting just inside
             // each flange.
-            b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((-1 - L2 * 0.5)), System.Convert.ToString(-d * 1.2 - tf - t2 * 0.5), 16);
-            b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((1 + L2 * 0.5)), System.Convert.ToString(-d * 1.2 - tf - t2 * 0.5), 17);
-            b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((-1 - L2 * 0.5)), System.Convert.ToString(-d * 1.2 - d + tf + t2 * 0.5), 18);
-            b = b + regtan(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((1 + L2 * 0.5)), System.Convert.ToString(-d * 1.2 - d + tf + t2 * 0.5), 19);
+            b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((-1 - L2 * 0.5)), System.Convert.ToString(-d * 1.2 - tf - t2 * 0.5), 16);
+            b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((1 + L2 * 0.5)), System.Convert.ToString(-d * 1.2 - tf - t2 * 0.5), 17);
+            b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((-1 - L2 * 0.5)), System.Convert.ToString(-d * 1.2 - d + tf + t2 * 0.5), 18);
+            b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(L2), System.Convert.ToString((1 + L2 * 0.5)), System.Convert.ToString(-d * 1.2 - d + tf + t2 * 0.5), 19);
             if (b2 == 0) {
                 // Each i adds one bolt column on each side of the joint, at top and bottom. A
                 // column has the bolt body, head and nut, so 12 rectangles per i. The loop bound
@@ -145,42 +145,42 @@ namespace ClassLibrary1 {
                 for (int i = 1; i <= nnnnn1; i++) {
                     // Column x runs from 2.5 + 2*D1 in steps of 3*D1. For example D1=2 gives 6.5,
                     // 12.5, and so on.
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 400 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 920 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - 0.5 * D1), 940 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 450 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 960 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - 0.5 * D1), 980 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 500 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1000 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + 0.5 * D1), 1020 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 550 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1040 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + 0.5 * D1), 1060 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 400 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 920 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - 0.5 * D1), 940 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 450 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 960 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - 0.5 * D1), 980 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 500 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1000 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + 0.5 * D1), 1020 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + 1) * 0.5), 550 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1040 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + 0.5 * D1), 1060 + i);
                 }
             } else{
                 for (int i = 1; i <= nnnnn1; i++) {
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 400 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 920 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 400 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 920 + i);
                     // The inner nut moves outward by t2 here because the side-view web plates lie
                     // between the flange and the nut.
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 940 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 450 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 960 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 980 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 500 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1000 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1020 + i);
-                    b = b + regtan(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 550 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1040 + i);
-                    b = b + regtan(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1060 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 940 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + D1 - (2 * D1 + t1 + tf + t2 + 1) * 0.5), 450 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 + t1 + 0.5 * D1), 960 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 1.2 - tf - t2 - 0.5 * D1), 980 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 500 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString(-(2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1000 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((-2.5 - 2 * D1 - (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1020 + i);
+                    b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + t2 + 1), System.Convert.ToString(D1), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - D1 + (2 * D1 + t1 + tf + t2 + 1) * 0.5), 550 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 - t1 - 0.5 * D1), 1040 + i);
+                    b = b + rectangle(System.Convert.ToString(D1), System.Convert.ToString((2 * D1)), System.Convert.ToString((2.5 + 2 * D1 + (i - 1) * 3 * D1)), System.Convert.ToString(-d * 2.2 + tf + t2 + 0.5 * D1), 1060 + i);
                 }
             }
             
             // The bolt label's leader starts just outside the last column, at 1.5 + 2*D1 +
             // (nnnnn1-1)*3*D1.
             b = b + cir( System.Convert.ToString((1.5 + 2 * D1 + (nnnnn1 - 1) * 3 * D1)), System.Convert.ToString((-1.2 * d + 0.75)), System.Convert.ToString((0.1 * D1)), 830);
-            b = b + linee( System.Convert.ToString((1.5 + 2 * D1 + (nnnnn1 - 1) * 3 * D1)), System.Convert.ToString((-1.2 * d + 0.75)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-1.2 * d + 0.75)), 831);
+            b = b + line( System.Convert.ToString((1.5 + 2 * D1 + (nnnnn1 - 1) * 3 * D1)), System.Convert.ToString((-1.2 * d + 0.75)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-1.2 * d + 0.75)), 831);
             // The count is 8 per column index: four columns per i (two sides, top and bottom)
             // times two bolts shown per column. For example nnnnn1=2 gives "16BOLTS D" followed by
             // 10*D1.
@@ -191,9 +191,9 @@ namespace ClassLibrary1 {
 
             // The web splice plate is centred halfway down the side-view beam, at -1.7*d. bpw is
             // passed as its height and lpw as its width.
-            b = b + regtan(System.Convert.ToString(bpw), System.Convert.ToString(lpw), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 - 0.5 * d), 20);
+            b = b + rectangle(System.Convert.ToString(bpw), System.Convert.ToString(lpw), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 - 0.5 * d), 20);
             b = b + cir(System.Convert.ToString((lpw * 0.5 - 1.5)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), System.Convert.ToString((0.2 * D2)), 800);
-            b = b + linee(System.Convert.ToString((lpw * 0.5 - 1.5)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), 801);
+            b = b + line(System.Convert.ToString((lpw * 0.5 - 1.5)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), 801);
             string te = "PL ";
             te = te + System.Convert.ToString(lpw * 10);
             te = te + "*";
@@ -206,7 +206,7 @@ namespace ClassLibrary1 {
             // The leader marks the top-right bolt, which is ff in from the plate end and aa down
             // from its top edge.
             b = b + cir(System.Convert.ToString((lpw * 0.5 - ff)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), System.Convert.ToString((0.1 * D2)), 820);
-            b = b + linee(System.Convert.ToString((lpw * 0.5 - ff)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), 821);
+            b = b + line(System.Convert.ToString((lpw * 0.5 - ff)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), 821);
             // Both halves carry an nrow by ncolumn grid, so the total is 2*nrow*ncolumn. For
             // example 3 rows by 2 columns gives "12BOLTS D".
             te1 = System.Convert.ToString(2 * nrow * ncolumn);
@@ -215,8 +215,8 @@ namespace ClassLibrary1 {
             b = b + tex(System.Convert.ToString(lpw * 0.5 - 1.5 + 0.6 * d), System.Convert.ToString((-d * 1.2 - 0.48 * d + bpw * 0.5 - aa)), te1, 822, d / 17);
 
             // Vertical end lines close the side view at ±0.6*L1, from y = -d down to -2.4*d.
-            b = b + linee(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 310);
-            b = b + linee(System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 311);
+            b = b + line(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 310);
+            b = b + line(System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 311);
             // mmm numbers the holes row by row, starting at 1. The left grid uses 601 and up and
             // the right grid 661 and up, so they stay distinct only while nrow*ncolumn is 60 or
             // fewer.
@@ -245,7 +245,7 @@ namespace ClassLibrary1 {
         /// Emits one DXF LINE. Group 5 is the handle, taken from nnn, and layer 8 is "0". The
         /// coordinates are taken as already-formatted strings, and z is always 0.
         /// </summary>
-        private string linee(string x1, string y1, string x2, string y2, int nnn) {
+        private string line(string x1, string y1, string x2, string y2, int nnn) {
             string tee = "LINE\n5\n";
             tee = tee + System.Convert.ToString(nnn);
             tee = tee + "\n8\n0\n10\n";
@@ -264,7 +264,7 @@ namespace ClassLibrary1 {
         /// The handles are 4*mmm-3 to 4*mmm, so mmm=1 uses 1 to 4 and mmm=2 uses 5 to 8. Callers
         /// must keep mmm values apart by at least one to avoid shared handles.
         /// </summary>
-        private string regtan(string a, string b, string x, string y, int mmm) {
+        private string rectangle(string a, string b, string x, string y, int mmm) {
             string R;
             // The strings are parsed back with the same invariant-culture conversion that produced
             // them, so the decimal separator matches.
@@ -272,10 +272,10 @@ namespace ClassLibrary1 {
             double bbb = System.Convert.ToDouble(b);
             double xxx = System.Convert.ToDouble(x);
             double yyy = System.Convert.ToDouble(y);
-            R = linee(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm);
-            R = R + linee(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), (mmm - 1) * 3 + mmm + 1);
-            R = R + linee(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 2);
-            R = R + linee(System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 3);
+            R = line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm);
+            R = R + line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), (mmm - 1) * 3 + mmm + 1);
+            R = R + line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 2);
+            R = R + line(System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 3);
             return (R);
         }
 

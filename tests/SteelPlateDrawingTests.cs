@@ -31,7 +31,7 @@ namespace ClassLibrary1 {
         }
 
         /// <summary>
-        /// The y of a rectangle's edge, by the handle regtan gives that LINE.
+        /// The y of a rectangle's edge, by the LINE handle that rectangle() gives it.
         /// </summary>
         private static double LineY(string dxf, int handle) {
             return System.Convert.ToDouble(Entities(dxf).Single(e => e["0"] == "LINE" && e["5"] == System.Convert.ToString(handle))["20"]);
@@ -70,7 +70,7 @@ namespace ClassLibrary1 {
 
         [Fact]
         public void WebSidePlates_AreDrawnAndLabelledOnlyWhenB2IsPositive() {
-            // regtan numbers 6 to 9 are the four web-side plates: LINE handles 21 to 36.
+            // Rectangle numbers 6 to 9 are the four web-side plates: LINE handles 21 to 36.
             System.Func<Dictionary<string, string>, bool> plateLine = e => e["0"] == "LINE" && System.Convert.ToInt32(e["5"]) >= 21 && System.Convert.ToInt32(e["5"]) <= 36;
             string with = Draw(1.0, 8, 0);
             Assert.Contains("8PL 250*80*10", Texts(with));
