@@ -242,104 +242,104 @@ namespace ClassLibrary1 {
             return (b);
         }
         /// <summary>
-        /// Emits one DXF LINE. Group 5 is the handle, taken from nnn, and layer 8 is "0". The
-        /// coordinates are taken as already-formatted strings, and z is always 0.
+        /// Emits one DXF LINE. Group 5 is the handle, and layer 8 is "0". The coordinates are taken
+        /// as already-formatted strings, and z is always 0.
         /// </summary>
-        private string line(string x1, string y1, string x2, string y2, int nnn) {
-            string tee = "LINE\n5\n";
-            tee = tee + System.Convert.ToString(nnn);
-            tee = tee + "\n8\n0\n10\n";
-            tee = tee + x1;
-            tee = tee + "\n20\n";
-            tee = tee + y1;
-            tee = tee + "\n30\n0\n11\n";
-            tee = tee + x2;
-            tee = tee + "\n21\n";
-            tee = tee + y2;
-            tee = tee + "\n31\n0\n0\n";
-            return (tee);
+        private string line(string x1, string y1, string x2, string y2, int handle) {
+            string entity = "LINE\n5\n";
+            entity = entity + System.Convert.ToString(handle);
+            entity = entity + "\n8\n0\n10\n";
+            entity = entity + x1;
+            entity = entity + "\n20\n";
+            entity = entity + y1;
+            entity = entity + "\n30\n0\n11\n";
+            entity = entity + x2;
+            entity = entity + "\n21\n";
+            entity = entity + y2;
+            entity = entity + "\n31\n0\n0\n";
+            return (entity);
         }
         /// <summary>
         /// Emits a rectangle as four LINEs: a is its height, b its width, and (x, y) its centre.
-        /// The handles are 4*mmm-3 to 4*mmm, so mmm=1 uses 1 to 4 and mmm=2 uses 5 to 8. Callers
-        /// must keep mmm values apart by at least one to avoid shared handles.
+        /// The handles are 4*number-3 to 4*number, so number=1 uses 1 to 4 and number=2 uses 5 to
+        /// 8. Callers must keep number values apart by at least one to avoid shared handles.
         /// </summary>
-        private string rectangle(string a, string b, string x, string y, int mmm) {
-            string R;
+        private string rectangle(string a, string b, string x, string y, int number) {
+            string lines;
             // The strings are parsed back with the same invariant-culture conversion that produced
             // them, so the decimal separator matches.
-            double aaa = System.Convert.ToDouble(a);
-            double bbb = System.Convert.ToDouble(b);
-            double xxx = System.Convert.ToDouble(x);
-            double yyy = System.Convert.ToDouble(y);
-            R = line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm);
-            R = R + line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), (mmm - 1) * 3 + mmm + 1);
-            R = R + line(System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx - 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 2);
-            R = R + line(System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy - 0.5 * aaa), System.Convert.ToString(xxx + 0.5 * bbb), System.Convert.ToString(yyy + 0.5 * aaa), (mmm - 1) * 3 + mmm + 3);
-            return (R);
+            double height = System.Convert.ToDouble(a);
+            double width = System.Convert.ToDouble(b);
+            double centreX = System.Convert.ToDouble(x);
+            double centreY = System.Convert.ToDouble(y);
+            lines = line(System.Convert.ToString(centreX - 0.5 * width), System.Convert.ToString(centreY + 0.5 * height), System.Convert.ToString(centreX + 0.5 * width), System.Convert.ToString(centreY + 0.5 * height), (number - 1) * 3 + number);
+            lines = lines + line(System.Convert.ToString(centreX - 0.5 * width), System.Convert.ToString(centreY - 0.5 * height), System.Convert.ToString(centreX + 0.5 * width), System.Convert.ToString(centreY - 0.5 * height), (number - 1) * 3 + number + 1);
+            lines = lines + line(System.Convert.ToString(centreX - 0.5 * width), System.Convert.ToString(centreY - 0.5 * height), System.Convert.ToString(centreX - 0.5 * width), System.Convert.ToString(centreY + 0.5 * height), (number - 1) * 3 + number + 2);
+            lines = lines + line(System.Convert.ToString(centreX + 0.5 * width), System.Convert.ToString(centreY - 0.5 * height), System.Convert.ToString(centreX + 0.5 * width), System.Convert.ToString(centreY + 0.5 * height), (number - 1) * 3 + number + 3);
+            return (lines);
         }
 
         /// <summary>
         /// Emits one DXF CIRCLE, where group 40 is the radius R, not a diameter.
         /// </summary>
-        private string cir(string xx, string yy, string R, int nnn) {
-            string tee = "CIRCLE\n5\n";
-            tee = tee + System.Convert.ToString(nnn);
-            tee = tee + "\n8\n0\n10\n";
-            tee = tee + xx;
-            tee = tee + "\n20\n";
-            tee = tee + yy;
-            tee = tee + "\n30\n0\n40\n";
-            tee = tee + R;
-            tee = tee + "\n0\n";
-            return (tee);
+        private string cir(string x, string y, string R, int handle) {
+            string entity = "CIRCLE\n5\n";
+            entity = entity + System.Convert.ToString(handle);
+            entity = entity + "\n8\n0\n10\n";
+            entity = entity + x;
+            entity = entity + "\n20\n";
+            entity = entity + y;
+            entity = entity + "\n30\n0\n40\n";
+            entity = entity + R;
+            entity = entity + "\n0\n";
+            return (entity);
         }
         /// <summary>
-        /// Emits a DXF DIMENSION with the block name "*D" followed by nnn. The text position is
-        /// placed 4 right of and 2 below the first point. Group 50 is the rotation in degrees: 90
+        /// Emits a DXF DIMENSION with the block name "*D" followed by the handle. The text position
+        /// is placed 4 right of and 2 below the first point. Group 50 is the rotation in degrees: 90
         /// gives a vertical dimension and 0 a horizontal one. The "&lt;&gt;" in the text stands for
         /// the measured value, shown at height 8.
         /// </summary>
-        private string dim(string x1, string y1, string x2, string y2, int nnn,double degree) {
-            string te = "DIMENSION\n5\n";
-            te = te + System.Convert.ToString(nnn);
-            te = te + "\n8\n0\n62\n1\n2\n*D";
-            te = te + System.Convert.ToString(nnn);
-            te = te + "\n10\n";
-            te = te + System.Convert.ToString(System.Convert.ToDouble(x1) + 4);
-            te = te + "\n20\n";
-            te = te + System.Convert.ToString(System.Convert.ToDouble(y1) - 2);
-            te = te + "\n30\n0.0\n11\n3.5\n21\n1.0366384427698061\n31\n0.0\n70\n0\n1\n";
-            te = te + "{\\" + "H8x;<>}\n13\n";
-            te = te + x1;
-            te = te + "\n23\n";
-            te = te + y1;
-            te = te + "\n33\n0\n14\n";
-            te = te + x2;
-            te = te + "\n24\n";
-            te = te + y2;
-            te = te + "\n34\n0\n50\n";
-            te = te + System.Convert.ToString(degree);
-            te = te + "\n0\n";
-            return (te);
+        private string dim(string x1, string y1, string x2, string y2, int handle,double degree) {
+            string entity = "DIMENSION\n5\n";
+            entity = entity + System.Convert.ToString(handle);
+            entity = entity + "\n8\n0\n62\n1\n2\n*D";
+            entity = entity + System.Convert.ToString(handle);
+            entity = entity + "\n10\n";
+            entity = entity + System.Convert.ToString(System.Convert.ToDouble(x1) + 4);
+            entity = entity + "\n20\n";
+            entity = entity + System.Convert.ToString(System.Convert.ToDouble(y1) - 2);
+            entity = entity + "\n30\n0.0\n11\n3.5\n21\n1.0366384427698061\n31\n0.0\n70\n0\n1\n";
+            entity = entity + "{\\" + "H8x;<>}\n13\n";
+            entity = entity + x1;
+            entity = entity + "\n23\n";
+            entity = entity + y1;
+            entity = entity + "\n33\n0\n14\n";
+            entity = entity + x2;
+            entity = entity + "\n24\n";
+            entity = entity + y2;
+            entity = entity + "\n34\n0\n50\n";
+            entity = entity + System.Convert.ToString(degree);
+            entity = entity + "\n0\n";
+            return (entity);
         }
         /// <summary>
-        /// Emits one DXF TEXT. Group 40 is the height, sizee, and group 1 carries the text tee as
-        /// given, so it must not contain a newline.
+        /// Emits one DXF TEXT. Group 40 is the height, and group 1 carries the text as given, so it
+        /// must not contain a newline.
         /// </summary>
-        private string tex(string x1, string y1, string tee, int nnn, double sizee) {
-            string te = "TEXT\n5\n";
-            te = te + System.Convert.ToString(nnn);
-            te = te + "\n8\n0\n10\n";
-            te = te + x1;
-            te = te + "\n20\n";
-            te = te + y1;
-            te = te + "\n30\n0.0\n40\n";
-            te = te + System.Convert.ToString(sizee);
-            te = te + "\n1\n";
-            te = te + tee;
-            te = te + "\n0\n";
-            return (te);
+        private string tex(string x1, string y1, string text, int handle, double height) {
+            string entity = "TEXT\n5\n";
+            entity = entity + System.Convert.ToString(handle);
+            entity = entity + "\n8\n0\n10\n";
+            entity = entity + x1;
+            entity = entity + "\n20\n";
+            entity = entity + y1;
+            entity = entity + "\n30\n0.0\n40\n";
+            entity = entity + System.Convert.ToString(height);
+            entity = entity + "\n1\n";
+            entity = entity + text;
+            entity = entity + "\n0\n";
+            return (entity);
         }
     }
 }
