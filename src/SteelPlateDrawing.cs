@@ -34,16 +34,16 @@ namespace ClassLibrary1 {
             // The labels start at 0.6*d from the same base, so the text sits on the leader.
             b = b + cir(System.Convert.ToString((b1 * 0.5 - 0.5)), System.Convert.ToString(d * 0.5 + t1 * 0.5), System.Convert.ToString(0.1 * D1), 930);
             b = b + line(System.Convert.ToString((b1 * 0.5 - 0.5)), System.Convert.ToString(d * 0.5 + t1 * 0.5), System.Convert.ToString(lpw * 0.5 - 1.5 + 1.5 * d), System.Convert.ToString(d * 0.5 + t1 * 0.5), 931);
-            string te1 = "2PL ";
+            string label = "2PL ";
             // Sizes are printed as L*b*t scaled by 10. For example L1=30, b1=20, t1=1.2 gives "2PL
             // 300*200*12".
-            te1 = te1 + System.Convert.ToString(L1 * 10);
-            te1 = te1 + "*";
-            te1 = te1 + System.Convert.ToString(b1 * 10);
-            te1 = te1 + "*";
-            te1 = te1 + System.Convert.ToString(t1 * 10);
+            label = label + System.Convert.ToString(L1 * 10);
+            label = label + "*";
+            label = label + System.Convert.ToString(b1 * 10);
+            label = label + "*";
+            label = label + System.Convert.ToString(t1 * 10);
             // Text height is d/17 throughout, so labels scale with the beam depth.
-            b = b + tex(System.Convert.ToString((lpw * 0.5 - 1.5 + 0.6 * d)), System.Convert.ToString((d * 0.5 + t1 * 0.5 + 0.02 * d)), te1, 932, d / 17);
+            b = b + tex(System.Convert.ToString((lpw * 0.5 - 1.5 + 0.6 * d)), System.Convert.ToString((d * 0.5 + t1 * 0.5 + 0.02 * d)), label, 932, d / 17);
 
             // Web-side plates (t2, b2) are drawn only when b2 is positive. The stiffener and
             // side-view branches below test b2 == 0, so a negative b2 draws no plates here but
@@ -57,13 +57,13 @@ namespace ClassLibrary1 {
                 b = b + rectangle(System.Convert.ToString(t2), System.Convert.ToString(b2), System.Convert.ToString((bf) * 0.5 - 2 * D1), System.Convert.ToString(-h * 0.5 + t2 * 0.5), 9);
                 b = b + cir(System.Convert.ToString((-b2 * 0.5)), System.Convert.ToString(h * 0.5 - t2 * 0.5), System.Convert.ToString((0.1 * D1)), 940);
                 b = b + line(System.Convert.ToString((-b2 * 0.5)), System.Convert.ToString(h * 0.5 - t2 * 0.5), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(h * 0.5 - t2 * 0.5), 941);
-                te1 = "8PL ";
-                te1 = te1 + System.Convert.ToString(L2 * 10);
-                te1 = te1 + "*";
-                te1 = te1 + System.Convert.ToString(b2 * 10);
-                te1 = te1 + "*";
-                te1 = te1 + System.Convert.ToString(t2 * 10);
-                b = b + tex(System.Convert.ToString((-lpw * 0.5 - 0.8 * d)), System.Convert.ToString((h * 0.5 - t2 * 0.5 + 0.02 * d)), te1, 942, d / 17);
+                label = "8PL ";
+                label = label + System.Convert.ToString(L2 * 10);
+                label = label + "*";
+                label = label + System.Convert.ToString(b2 * 10);
+                label = label + "*";
+                label = label + System.Convert.ToString(t2 * 10);
+                b = b + tex(System.Convert.ToString((-lpw * 0.5 - 0.8 * d)), System.Convert.ToString((h * 0.5 - t2 * 0.5 + 0.02 * d)), label, 942, d / 17);
 
             }
 
@@ -72,13 +72,11 @@ namespace ClassLibrary1 {
             if (pro == 1) {
                 b = b + cir(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString((0.1 * D1)), 960);
                 b = b + line(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
-                te1 = "Grid Plate";
-                b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), te1, 962, d / 17);
+                b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), "Grid Plate", 962, d / 17);
             } else {
                 b = b + cir(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString((0.1 * D1)), 960);
                 b = b + line(System.Convert.ToString((0)), System.Convert.ToString(0), System.Convert.ToString(-(lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString(0), 961);
-                te1 = prof;
-                b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), te1, 962, d / 17);
+                b = b + tex(System.Convert.ToString((-(lpw * 0.5 - 1.5 + 0.6 * d))), System.Convert.ToString((0.02 * d)), prof, 962, d / 17);
             }
             if (b2 == 0) {
                 // The stiffener height 2*D1 + t1 + tf + 1 spans the flange plate, the flange and
@@ -184,23 +182,23 @@ namespace ClassLibrary1 {
             // The count is 8 per column index: four columns per i (two sides, top and bottom)
             // times two bolts shown per column. For example nnnnn1=2 gives "16BOLTS D" followed by
             // 10*D1.
-            string  tex1 = System.Convert.ToString(8 * nnnnn1);
-            tex1 = tex1 + "BOLTS D";
-            tex1 = tex1 + System.Convert.ToString(10 * D1);
-            b = b + tex(System.Convert.ToString((lpw * 0.5 - 1.5 + 0.6 * d)), System.Convert.ToString((-1.2 * d + 0.75 + 0.02 * d)), tex1, 832, d / 17);
+            label = System.Convert.ToString(8 * nnnnn1);
+            label = label + "BOLTS D";
+            label = label + System.Convert.ToString(10 * D1);
+            b = b + tex(System.Convert.ToString((lpw * 0.5 - 1.5 + 0.6 * d)), System.Convert.ToString((-1.2 * d + 0.75 + 0.02 * d)), label, 832, d / 17);
 
             // The web splice plate is centred halfway down the side-view beam, at -1.7*d. bpw is
             // passed as its height and lpw as its width.
             b = b + rectangle(System.Convert.ToString(bpw), System.Convert.ToString(lpw), System.Convert.ToString((0)), System.Convert.ToString(-d * 1.2 - 0.5 * d), 20);
             b = b + cir(System.Convert.ToString((lpw * 0.5 - 1.5)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), System.Convert.ToString((0.2 * D2)), 800);
             b = b + line(System.Convert.ToString((lpw * 0.5 - 1.5)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d)), 801);
-            string te = "PL ";
-            te = te + System.Convert.ToString(lpw * 10);
-            te = te + "*";
-            te = te + System.Convert.ToString(bpw * 10);
-            te = te + "*";
-            te = te + System.Convert.ToString(tpw * 10);
-            b = b + tex(System.Convert.ToString(lpw * 0.5 - 1.5 + 0.6 * d), System.Convert.ToString((-d * 1.2 - 0.48 * d)), te, 802, d / 17);
+            label = "PL ";
+            label = label + System.Convert.ToString(lpw * 10);
+            label = label + "*";
+            label = label + System.Convert.ToString(bpw * 10);
+            label = label + "*";
+            label = label + System.Convert.ToString(tpw * 10);
+            b = b + tex(System.Convert.ToString(lpw * 0.5 - 1.5 + 0.6 * d), System.Convert.ToString((-d * 1.2 - 0.48 * d)), label, 802, d / 17);
 
 
             // The leader marks the top-right bolt, which is ff in from the plate end and aa down
@@ -209,32 +207,32 @@ namespace ClassLibrary1 {
             b = b + line(System.Convert.ToString((lpw * 0.5 - ff)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), System.Convert.ToString((lpw * 0.5 - 1.5 + 1.5 * d)), System.Convert.ToString((-d * 1.2 - 0.5 * d + bpw * 0.5 - aa)), 821);
             // Both halves carry an nrow by ncolumn grid, so the total is 2*nrow*ncolumn. For
             // example 3 rows by 2 columns gives "12BOLTS D".
-            te1 = System.Convert.ToString(2 * nrow * ncolumn);
-            te1 = te1 + "BOLTS D";
-            te1 = te1 + System.Convert.ToString(D2 * 10);
-            b = b + tex(System.Convert.ToString(lpw * 0.5 - 1.5 + 0.6 * d), System.Convert.ToString((-d * 1.2 - 0.48 * d + bpw * 0.5 - aa)), te1, 822, d / 17);
+            label = System.Convert.ToString(2 * nrow * ncolumn);
+            label = label + "BOLTS D";
+            label = label + System.Convert.ToString(D2 * 10);
+            b = b + tex(System.Convert.ToString(lpw * 0.5 - 1.5 + 0.6 * d), System.Convert.ToString((-d * 1.2 - 0.48 * d + bpw * 0.5 - aa)), label, 822, d / 17);
 
             // Vertical end lines close the side view at ±0.6*L1, from y = -d down to -2.4*d.
             b = b + line(System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(-L1 * 0.5 - L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 310);
             b = b + line(System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(-d), System.Convert.ToString(L1 * 0.5 + L1 * 0.1), System.Convert.ToString(2 * (-d * 1.2)), 311);
-            // mmm numbers the holes row by row, starting at 1. The left grid uses 601 and up and
+            // The holes are numbered row by row, starting at 1. The left grid uses 601 and up and
             // the right grid 661 and up, so they stay distinct only while nrow*ncolumn is 60 or
             // fewer.
-            int mmm = 0;
+            int hole = 0;
             for (int i = 1; i <= nrow; i++) {
                 for (int j = 1; j <= ncolumn; j++) {
-                    mmm = mmm + 1;
+                    hole = hole + 1;
                     // The left-half holes step right by ee per column from ff past the plate's
                     // left end, and down by bb per row from aa below its top. The right half
                     // mirrors them about x = 0.
-                    b = b + cir(System.Convert.ToString(-lpw * 0.5 + ff + (j - 1) * ee), System.Convert.ToString(-d * 1.2 - 0.5 * d + bpw * 0.5 - aa - (i - 1) * bb), System.Convert.ToString(D2 * 0.5), 600 + mmm);
+                    b = b + cir(System.Convert.ToString(-lpw * 0.5 + ff + (j - 1) * ee), System.Convert.ToString(-d * 1.2 - 0.5 * d + bpw * 0.5 - aa - (i - 1) * bb), System.Convert.ToString(D2 * 0.5), 600 + hole);
                 }
             }
-            mmm = 0;
+            hole = 0;
             for (int i = 1; i <= nrow; i++) {
                 for (int j = 1; j <= ncolumn; j++) {
-                    mmm = mmm + 1;
-                    b = b + cir(System.Convert.ToString(lpw * 0.5 - ff - (j - 1) * ee), System.Convert.ToString(-d * 1.2 - 0.5 * d + bpw * 0.5 - aa - (i - 1) * bb), System.Convert.ToString(D2 * 0.5), 660 + mmm);
+                    hole = hole + 1;
+                    b = b + cir(System.Convert.ToString(lpw * 0.5 - ff - (j - 1) * ee), System.Convert.ToString(-d * 1.2 - 0.5 * d + bpw * 0.5 - aa - (i - 1) * bb), System.Convert.ToString(D2 * 0.5), 660 + hole);
                 }
             }
             b = b + "ENDSEC\n0\nEOF";
