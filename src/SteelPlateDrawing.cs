@@ -80,7 +80,7 @@ namespace ClassLibrary1 {
             }
             if (b2 == 0) {
                 // The stiffener height 2*D1 + t1 + tf + 1 spans the flange plate, the flange and
-                // two bolt-head allowances. For example D1=2, t1=1, tf=1.5 gives 8.5. Its centre
+                // two bolt-head allowances. For example D1=2, t1=1, tf=1.5 gives 7.5. Its centre
                 // is set so the top edge lands at d/2 + t1 + D1.
                 b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString(-System.Math.Min(bf, b1) * 0.5 + 2 * D1), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 10);
                 b = b + rectangle(System.Convert.ToString(2 * D1 + t1 + tf + 1), System.Convert.ToString(D1), System.Convert.ToString((System.Math.Min(bf, b1) * 0.5 - 2 * D1)), System.Convert.ToString(d * 0.5 + t1 + D1 - (2 * D1 + t1 + tf + 1) * 0.5), 11);
@@ -138,8 +138,8 @@ namespace ClassLibrary1 {
             if (b2 == 0) {
                 // Each i adds one bolt column on each side of the joint, at top and bottom. A
                 // column has the bolt body, head and nut, so 12 rectangles per i. The loop bound
-                // compares an int with the double nnnnn1, so a fractional count rounds up. For
-                // example 1.5 gives i = 1 and 2.
+                // compares an int with the double nnnnn1, so a fractional count rounds down. For
+                // example 1.5 gives only i = 1.
                 for (int i = 1; i <= nnnnn1; i++) {
                     // Column x runs from 2.5 + 2*D1 in steps of 3*D1. For example D1=2 gives 6.5,
                     // 12.5, and so on.

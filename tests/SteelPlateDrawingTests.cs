@@ -95,8 +95,9 @@ namespace ClassLibrary1 {
         [Fact]
         public void SideView_BoltBodiesPassTheirInnerNutsByOneWithWebSidePlates() {
             string dxf = Draw(1.5, 8, 0);
-            // A body's far end is the lower edge (handle 4*number-2) of the top bolts 401, 402, 451,
-            // 452 and the upper edge (handle 4*number-3) of the bottom bolts 501, 502, 551, 552.
+            // A body's far end is the lower edge (handle 4*number-2) of the top bolts 401, 402,
+            // 451, 452 and the upper edge (handle 4*number-3) of the bottom bolts 501, 502, 551,
+            // 552.
             foreach (int number in new int[] { 401, 402, 451, 452 }) {
                 Assert.Equal(-54, LineY(dxf, 4 * number - 2), 9);
             }
